@@ -30,7 +30,7 @@ namespace ZALBETEC
 
         private void frmMain_Load(object sender, EventArgs e)
         {
-            MData.init();            
+            MData.Initialize();            
             
             // The splitter positions are forced here and again on every resize, so the panels keep
             // a fixed layout.
@@ -231,7 +231,7 @@ namespace ZALBETEC
         private void btnBasicInforQuery_Click(object sender, EventArgs e)
         {
             labBasicInfor.Text = "";
-            RS232_Send_Command_Control(CMD.CMD_BASIC_INFOR_QUERY);
+            RS232_Send_Command_Control(CMD.cmd_BASIC_INFOR_QUERY);
         }
 
         private void LogData_Sorting()
@@ -289,7 +289,7 @@ namespace ZALBETEC
             // transfer.
             if (chkAutoQuery.Checked) chkAutoQuery.Checked = false;
             labResult.Text = "";
-            if (!RS232_Send_Command_Control(CMD.CMD_LOG_DOWNLOAD))
+            if (!RS232_Send_Command_Control(CMD.cmd_LOG_INFOR_QUERY))
                 MessageBox.Show("Communication Error");
             else
             {
@@ -302,7 +302,7 @@ namespace ZALBETEC
                 if (MData.LOG.dNo == 0) return;
                 labLogProc.Visible = true;
 
-                RS232_Send_Command_Control(CMD.CMD_LOG_DATA_TRANSFER_START);
+                RS232_Send_Command_Control(CMD.cmd_LOG_SEND_QUERY);
                 MData.LOG.IsFileRead = false;
                 MData.LOG.filename = "";
             }
@@ -317,14 +317,14 @@ namespace ZALBETEC
         {
             if (MessageBox.Show("Log Data가 모두 삭제됩니다. 삭제하시겠습니까?", "", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                RS232_Send_Command_Control(CMD.CMD_LOG_CLEAR);
+                RS232_Send_Command_Control(CMD.cmd_LOG_CLEAR);
             }
         }
 
         private void btnDataQuery_Click(object sender, EventArgs e)
         {
             labResult.Text = "";
-            RS232_Send_Command_Control(CMD.CMD_READ_VALUE_QUEYRY);
+            RS232_Send_Command_Control(CMD.cmd_VALUE_QUERY);
         }
         private void fWUpgradeToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -357,13 +357,13 @@ namespace ZALBETEC
         {
             if (MessageBox.Show("Log Data가 모두 삭제됩니다. 삭제하시겠습니까?", "", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                RS232_Send_Command_Control(CMD.CMD_LOG_CLEAR);
+                RS232_Send_Command_Control(CMD.cmd_LOG_CLEAR);
             }
         }
 
         private void btnLogInforQuery_Click(object sender, EventArgs e)
         {
-            RS232_Send_Command_Control(CMD.CMD_LOG_DOWNLOAD);
+            RS232_Send_Command_Control(CMD.cmd_LOG_INFOR_QUERY);
         }
 
         private void btnLogDownload_Click(object sender, EventArgs e)
@@ -373,7 +373,7 @@ namespace ZALBETEC
 
         private void btnRTCQuery_Click(object sender, EventArgs e)
         {
-            RS232_Send_Command_Control(CMD.CMD_RTC_QUERY);
+            RS232_Send_Command_Control(CMD.cmd_RTC_QUERY);
         }
 
         private void btnHeaterSet_Click(object sender, EventArgs e)
@@ -383,18 +383,18 @@ namespace ZALBETEC
             MData.CONF_W.HEATER_EN = Convert.ToByte(chkHeaterEnable.Checked);
             MData.CONF_W.TEMP_HIGH_SET = Convert.ToByte(numHeaterHigh.Value);
             MData.CONF_W.TEMP_LOW_SET = Convert.ToByte(numHeaterLow.Value);
-            RS232_Send_Command_Control(CMD.CMD_HEATER_SET);
+            RS232_Send_Command_Control(CMD.cmd_HEATER_SETUP);
         }
 
         private void btnHeaterQuery_Click(object sender, EventArgs e)
         {
-            RS232_Send_Command_Control(CMD.CMD_HEATER_QEURY);
+            RS232_Send_Command_Control(CMD.cmd_HEATER_INFOR_QUERY);
         }
 
         private void btnLogTypeSetup_Click(object sender, EventArgs e)
         {
             MData.CONF_W.LogType = Convert.ToByte(cmbLogType.SelectedIndex);
-            RS232_Send_Command_Control(CMD.CMD_LOG_TYPE_SET);
+            RS232_Send_Command_Control(CMD.cmd_LogType_SETUP);
         }
 
         private void btnRTCSetup_Click(object sender, EventArgs e)
@@ -408,7 +408,7 @@ namespace ZALBETEC
             MData.NT_W.hour = Convert.ToInt32(dt.Hour);
             MData.NT_W.min = Convert.ToInt32(dt.Minute);
             MData.NT_W.sec = Convert.ToInt32(dt.Second);
-            RS232_Send_Command_Control(CMD.CMD_RTC_SET);
+            RS232_Send_Command_Control(CMD.cmd_RTC_SETUP);
         }
 
         private void queryAllToolStripMenuItem_Click(object sender, EventArgs e)
@@ -546,12 +546,12 @@ namespace ZALBETEC
             switch (cRS232.cmd)
             {
                 // This acknowledgement is treated as a failed start of the log transfer.
-                case (byte)CMD.CMD_LOG_DATA_TRANSFER_START_ACK:
+                case (byte)CMD.cmd_LOG_SEND_ERROR:
                     labLogProc.Visible = false;
                     labResult.Text += $"\nLog Download Error.\n";
                     MessageBox.Show("Log download 오류.\n 재실행 해주세요.", "Error Message");
                     break;
-                case (byte)CMD.CMD_BASIC_INFOR_QUERY_RESPONSE:
+                case (byte)CMD.cmd_BASIC_INFOR_RETURN:
                     MData.CONF_R.DevType = cRS232.data[i++];
                     MData.CONF_R.SN = "";
                     // The basic-info payload is 1 type byte, then 12 serial characters, then 6
@@ -572,7 +572,7 @@ namespace ZALBETEC
                     else
                         groupLog.Enabled = false;
                     break;
-                case (byte)CMD.CMD_HEATER_QEURY_RESPONSE:
+                case (byte)CMD.cmd_HEATER_INFOR_RETURN:
                     MData.CONF_R.HEATER_EN = cRS232.data[i++];
                     MData.CONF_R.TEMP_HIGH_SET = cRS232.data[i++];
                     MData.CONF_R.TEMP_LOW_SET = cRS232.data[i++];
@@ -580,7 +580,7 @@ namespace ZALBETEC
                     numHeaterHigh.Value = Convert.ToDecimal(MData.CONF_R.TEMP_HIGH_SET);
                     numHeaterLow.Value = Convert.ToDecimal(MData.CONF_R.TEMP_LOW_SET);
                     break;
-                case (byte)CMD.CMD_RTC_QUERY_RESPONSE:
+                case (byte)CMD.cmd_RTC_RETURN:
                     yy = cRS232.data[i++]; mm = cRS232.data[i++]; dd = cRS232.data[i++];
                     th = cRS232.data[i++]; tm = cRS232.data[i++]; ts = cRS232.data[i++];
                     // If the device clock holds an impossible date, NT_R falls back to the start
@@ -601,7 +601,7 @@ namespace ZALBETEC
                     labRTC.Text = $"{yy + 2000:D4}.{mm:D2}.{dd:D2} {th:D2}:{tm:D2}:{ts:D2}";
 
                     break;
-                case (byte)CMD.CMD_READ_VALUE_QUEYRY_RESPONSE:
+                case (byte)CMD.cmd_VALUE_RETURN:
                     // The value response holds 12 unsigned 16-bit readings (PM1, PM2.5, PM10 for 6
                     // s, 1 min, 10 min and 1 hour), 24 bytes in all. BitConverter reads them in
                     // the machine's byte order, which is low byte first on Windows PCs.
@@ -674,7 +674,7 @@ namespace ZALBETEC
 
                     labResult.Text = Data;
                     break;
-                case (byte)CMD.CMD_LOG_DOWNLOAD_RESPONSE:
+                case (byte)CMD.cmd_LOG_INFOR_RETURN:
                     // The payload is 1 log-type byte followed by a 4-byte record count. The log
                     // type must be a valid cmbLogType index (0 or 1), or setting SelectedIndex
                     // throws.
@@ -687,11 +687,11 @@ namespace ZALBETEC
                     labLogDataNo.Visible = true;
                     labLogDataNo.Text = $"No:{MData.LOG.dNo}";
                     break;
-                case (byte)CMD.CMD_LOG_DOWNLOAD_START_RESPONSE:
+                case (byte)CMD.cmd_LOG_SEND_RETURN:
 
                     // The ACK is sent before this packet is parsed. RS232_Send_Command_Control
                     // does not wait on CMD_ACK, so the device can start the next packet at once.
-                    RS232_Send_Command_Control(CMD.CMD_ACK);
+                    RS232_Send_Command_Control(CMD.cmd_Received_OK);
                     i = 0;
                     devtype = cRS232.data[i++];
                     nodata = cRS232.data[i++];
@@ -767,12 +767,12 @@ namespace ZALBETEC
                         labResult.Text += $"\n\nLog Download done!";
                     }
                     break;
-                case (byte)CMD.CMD_SERIAL_INFOR_QUERY_RESPONSE:
+                case (byte)CMD.cmd_SN_QUERY:
                     MData.CONF_R.SN = "";
                     for (int loopcnt = 0; loopcnt < 12; loopcnt++)
                         MData.CONF_R.SN += (Convert.ToChar(cRS232.data[i++])).ToString(); ;
                     break;
-                case (byte)CMD.CMD_VERSION_QUERY_RESPONSE:
+                case (byte)CMD.cmd_VERSION_QUERY:
                     MData.CONF_R.VERSION = "";
                     ver_temp = cRS232.data[i++];
                     // The version here is length-prefixed, and reading also stops at the end of
@@ -804,27 +804,27 @@ namespace ZALBETEC
 
             switch (cmd)
             {
-                case (byte)CMD.CMD_VERSION_QUERY_RESPONSE:
+                case (byte)CMD.cmd_VERSION_QUERY:
                     break;
-                case (byte)CMD.CMD_ACK:
+                case (byte)CMD.cmd_Received_OK:
                     break;
-                case (byte)CMD.CMD_HEATER_QEURY:
+                case (byte)CMD.cmd_HEATER_INFOR_QUERY:
                     break;
-                case (byte)CMD.CMD_SERIAL_INFOR_QUERY_RESPONSE:
+                case (byte)CMD.cmd_SN_QUERY:
                     break;
-                case (byte)CMD.CMD_LOG_DOWNLOAD:
+                case (byte)CMD.cmd_LOG_INFOR_QUERY:
                     break;
-                case (byte)CMD.CMD_LOG_DATA_TRANSFER_START:
+                case (byte)CMD.cmd_LOG_SEND_QUERY:
                     break;
-                case (byte)CMD.CMD_LOG_CLEAR:
+                case (byte)CMD.cmd_LOG_CLEAR:
                     break;
-                case (byte)CMD.CMD_READ_VALUE_QUEYRY:
+                case (byte)CMD.cmd_VALUE_QUERY:
                     break;
-                case (byte)CMD.CMD_RTC_QUERY:
+                case (byte)CMD.cmd_RTC_QUERY:
                     break;
-                case (byte)CMD.CMD_BASIC_INFOR_QUERY:
+                case (byte)CMD.cmd_BASIC_INFOR_QUERY:
                     break;
-                case (byte)CMD.CMD_RTC_SET:
+                case (byte)CMD.cmd_RTC_SETUP:
                     // Each date field must fit in a byte. The year is sent as years since 2000
                     // (set in btnRTCSetup_Click).
                     data[i++] = Convert.ToByte(MData.NT_W.year);
@@ -834,15 +834,15 @@ namespace ZALBETEC
                     data[i++] = Convert.ToByte(MData.NT_W.min);
                     data[i++] = Convert.ToByte(MData.NT_W.sec);
                     break;
-                case (byte)CMD.CMD_LOG_TYPE_SET:
+                case (byte)CMD.cmd_LogType_SETUP:
                     data[i++] = Convert.ToByte(MData.CONF_W.LogType);
                     break;
-                case (byte)CMD.CMD_HEATER_SET:
+                case (byte)CMD.cmd_HEATER_SETUP:
                     data[i++] = Convert.ToByte(MData.CONF_W.HEATER_EN);
                     data[i++] = Convert.ToByte(MData.CONF_W.TEMP_HIGH_SET);
                     data[i++] = Convert.ToByte(MData.CONF_W.TEMP_LOW_SET);
                     break;
-                case (byte)CMD.CMD_SERIAL_INFOR_QUERY_SET:
+                case (byte)CMD.cmd_SN_SETUP:
                     // Exactly 12 characters are sent after the 0xF0 marker, so CONF_W.SN must be
                     // at least 12 characters long. Each character must also fit in a byte.
                     char[] schar = MData.CONF_W.SN.ToCharArray();
@@ -850,7 +850,7 @@ namespace ZALBETEC
                     for (int loopcnt = 0; loopcnt < 12; loopcnt++)
                         data[i++] = Convert.ToByte(schar[loopcnt]);
                     break;
-                case (byte)CMD.CMD_SERIAL_INFOR_DEFINE:
+                case (byte)CMD.cmd_MODEL_TYPE_SETUP:
                     data[i++] = 0xF0;
                     data[i++] = MData.CONF_W.DevType;
                     break;
@@ -860,8 +860,8 @@ namespace ZALBETEC
             cRS232.RS232Command(cmd, i, data);
             // These two commands get no acknowledgement packet, so they return true at once
             // instead of blocking in RS232Command_Wait for up to 2000.
-            if (cmd == (byte)CMD.CMD_ACK ||      // Command Packet ACK 가 없는 커맨드가 존재... 
-                cmd == (byte)CMD.CMD_LOG_DATA_TRANSFER_START) return true;
+            if (cmd == (byte)CMD.cmd_Received_OK ||      // Command Packet ACK 가 없는 커맨드가 존재... 
+                cmd == (byte)CMD.cmd_LOG_SEND_QUERY) return true;
             return cRS232.RS232Command_Wait(2000);
         }
     }

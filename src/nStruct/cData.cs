@@ -170,7 +170,7 @@ namespace nStruct
         public static float[] xTime = new float[MaxDataNo];
         public static __dust_data[] data = new __dust_data[MaxDataNo];
         
-        public static __mTime NowWrite = new __mTime();
+        public static __mTime NT_W = new __mTime();
 
 
         public static CalibrationCoefficients CalRead = new CalibrationCoefficients();
@@ -178,7 +178,7 @@ namespace nStruct
 
 
         
-        public static DfuState Dfu = new DfuState();
+        public static DfuState DFU = new DfuState();
 
 
 

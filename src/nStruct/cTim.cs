@@ -1,11 +1,11 @@
 namespace nStruct 
 {
-    public static class Timing
+    public static class cTim
     {
         /// <summary>
         /// Static, so this one count is shared by all code in the process; it starts at zero.
         /// </summary>
-        public static int Rs232Tick     = 0;
+        public static int RS232    = 0;
 
     }
    

@@ -4,13 +4,13 @@ using System.IO.Ports;
 using nStruct;
 using nUtil;
 
-namespace Rs232
+namespace nRS232
 {
     /// <summary>
     /// Single shared serial link: one port, one receive ring and one frame parser for the whole
     /// process, all static.
     /// </summary>
-    public static class Rs232Port
+    public static class cRS232
     {
         public static int dataNo    = 0;
 
@@ -61,7 +61,7 @@ namespace Rs232
         /// 19200 baud, 8 data bits, no parity, one stop bit; Set_RS232 applies the same values
         /// again when opening.
         /// </summary>
-        public static SerialPort Port = new SerialPort("COM1", 19200, Parity.None, 8, StopBits.One);
+        public static SerialPort msc = new SerialPort("COM1", 19200, Parity.None, 8, StopBits.One);
 
         public static bool Status = false;
         
@@ -83,7 +83,7 @@ namespace Rs232
             /// </summary>
             public static void Make_String()
             {
-                cmd_Name = Rs232Port.Find_Command_Name(data[CMD_CMD]);
+                cmd_Name = cRS232.Find_Command_Name(data[CMD_CMD]);
                 str = string.Format("[{0}] Send : ", cmd_Name);
                 for(int i=0; i< size; i++)
                 {
@@ -279,7 +279,7 @@ namespace Rs232
         /// </summary>
         public static void RS232Command(byte inCMD, int size, byte[] inBuf)
         {
-            if (!Port.IsOpen) return;
+            if (!msc.IsOpen) return;
 
             byte[] Cmd = new byte[4096];
             int Sum = 0;
@@ -299,14 +299,14 @@ namespace Rs232
             }
 
             Cmd[i++] = (byte)(255 - Sum);
-            // Port.Write throws TimeoutException if the frame is not written within WriteTimeout,
+            // msc.Write throws TimeoutException if the frame is not written within WriteTimeout,
             // 500 ms after Set_RS232.
-            Port.Write(Cmd, 0, i);
+            msc.Write(Cmd, 0, i);
             
             // Only this overload records the frame in SendData.
-            Rs232Port.SendData.size = i;
-            for (int j = 0; j < i; j++) Rs232Port.SendData.data[j] = Cmd[j];
-            Rs232Port.SendData.Make_String();
+            cRS232.SendData.size = i;
+            for (int j = 0; j < i; j++) cRS232.SendData.data[j] = Cmd[j];
+            cRS232.SendData.Make_String();
         }
         /// <summary>
         /// Sends a command with no payload: 0x02, command, 0, 0, checksum. It does not update
@@ -314,7 +314,7 @@ namespace Rs232
         /// </summary>
         public static void RS232Command(byte inCMD)
         {
-            if (!Port.IsOpen) return;
+            if (!msc.IsOpen) return;
 
             byte[] Cmd = new byte[8];
             int Sum = 0;
@@ -332,7 +332,7 @@ namespace Rs232
             }
 
             Cmd[i++] = (byte)(255 - Sum);
-            Port.Write(Cmd, 0, i);
+            msc.Write(Cmd, 0, i);
         }
         /// <summary>
         /// Opens (inKey true) or closes (false) the port and returns Status. The parser and ring
@@ -347,21 +347,21 @@ namespace Rs232
 
             if (inKey)
             {
-                Port.PortName = inPortName;
-                Port.BaudRate = 19200;
-                Port.Parity = Parity.None;
-                Port.DataBits = 8;
+                msc.PortName = inPortName;
+                msc.BaudRate = 19200;
+                msc.Parity = Parity.None;
+                msc.DataBits = 8;
                 // Reads and writes give up after 500 ms with a TimeoutException.
-                Port.ReadTimeout = 500;
-                Port.WriteTimeout = 500;
+                msc.ReadTimeout = 500;
+                msc.WriteTimeout = 500;
             }
 
             if (inKey)
             {
                 try
                 {
-                    Port.Open();
-                    if (Port.IsOpen)
+                    msc.Open();
+                    if (msc.IsOpen)
                     {
                         Status = true;
                         return (Status);
@@ -377,9 +377,9 @@ namespace Rs232
             {
                 try
                 {
-                    if (Port.IsOpen)
+                    if (msc.IsOpen)
                     {
-                        Port.Close();
+                        msc.Close();
                         Status = false;
                         return (Status);
                     }
@@ -447,7 +447,7 @@ namespace Rs232
         /// </summary>
         public static bool RS232Command_DFU(byte inCMD, int WaitTime_ms)
         {
-            if (!Port.IsOpen) return false;
+            if (!msc.IsOpen) return false;
 
             byte[] Cmd = new byte[8];
             int Sum = 0;
@@ -464,7 +464,7 @@ namespace Rs232
             }
 
             Cmd[i++] = (byte)(255 - Sum);
-            Port.Write(Cmd, 0, i);
+            msc.Write(Cmd, 0, i);
 
             return RS232_Receive_Wait_DFU(WaitTime_ms);
 
@@ -478,7 +478,7 @@ namespace Rs232
         /// </summary>
         public static bool RS232Command_DFU(byte inCMD, int size, byte[] inBuf, int WaitTime_ms)
         {
-            if (!Port.IsOpen) return false;
+            if (!msc.IsOpen) return false;
 
             byte[] Cmd = new byte[4096];
             int Sum = 0;
@@ -497,7 +497,7 @@ namespace Rs232
             }
 
             Cmd[i++] = (byte)(255 - Sum);
-            Port.Write(Cmd, 0, i);
+            msc.Write(Cmd, 0, i);
 
             return RS232_Receive_Wait_DFU(WaitTime_ms);
 
@@ -518,6 +518,7 @@ namespace Rs232
 
 
 
+    }
         /// <summary>
         /// Command codes carried in byte 1 of every frame. Codes used in Find_Command_Name's switch
         /// must keep distinct values, or that switch will not compile.
@@ -635,6 +636,5 @@ namespace Rs232
 
 	    }
 
-    }
 
 }
