@@ -42,6 +42,7 @@ namespace ZALBETEC
             this.mnuQueryAll = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripSeparator();
             this.fWUpgradeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.forDebugToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.commLogToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.clearToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -147,7 +148,8 @@ namespace ZALBETEC
             this.controlToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnuQueryAll,
             this.toolStripMenuItem3,
-            this.fWUpgradeToolStripMenuItem});
+            this.fWUpgradeToolStripMenuItem,
+            this.forDebugToolStripMenuItem});
             this.controlToolStripMenuItem.Name = "controlToolStripMenuItem";
             this.controlToolStripMenuItem.Size = new System.Drawing.Size(59, 20);
             this.controlToolStripMenuItem.Text = "&Control";
@@ -170,6 +172,13 @@ namespace ZALBETEC
             this.fWUpgradeToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
             this.fWUpgradeToolStripMenuItem.Text = "F/W Upgrade";
             this.fWUpgradeToolStripMenuItem.Click += new System.EventHandler(this.fWUpgradeToolStripMenuItem_Click);
+            // 
+            // forDebugToolStripMenuItem
+            // 
+            this.forDebugToolStripMenuItem.Name = "forDebugToolStripMenuItem";
+            this.forDebugToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
+            this.forDebugToolStripMenuItem.Text = "For Debug";
+            this.forDebugToolStripMenuItem.Click += new System.EventHandler(this.forDebugToolStripMenuItem_Click);
             // 
             // aboutToolStripMenuItem
             // 
@@ -705,6 +714,7 @@ namespace ZALBETEC
         private Button btnValueQuery;
         private ToolStripSeparator toolStripMenuItem3;
         private ToolStripMenuItem fWUpgradeToolStripMenuItem;
+        private ToolStripMenuItem forDebugToolStripMenuItem;
         private ToolStripMenuItem aboutToolStripMenuItem;
         private ListBox listComLog;
         private ToolStripMenuItem commLogToolStripMenuItem;

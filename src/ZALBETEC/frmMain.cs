@@ -758,6 +758,7 @@ namespace ZALBETEC
                     // reaches the total reported by the log query.
                     if (MData.LOG.R_No >= MData.LOG.dNo)    // Download Data is Done
                     {
+                        LogData_Sorting();
                         frmGraph graph = new frmGraph();
                         graph.Show(this);
 
