@@ -39,7 +39,8 @@ namespace nReg
             
             for(int i=0; i< nomes.Length;i++)
             {
-                if(nomes[i]=="DSM101")
+                // Key names are compared in upper case: Mono's registry gives them back in lower case.
+                if(nomes[i].ToUpper()=="DSM101")
                 {
                     rtn = true;
                     break;
@@ -51,10 +52,10 @@ namespace nReg
                 {
                     RegistryKey regkey = Registry.CurrentUser.CreateSubKey("DSM101");
                     string[] xxx = regkey.GetSubKeyNames();
-                    // Reads the value named like the first subkey, which matches the single
-                    // COMPORT1 pair written by Registry_Write.
+                    // Reads the value named like the first subkey, in upper case, which matches the
+                    // single COMPORT1 pair written by Registry_Write.
                     RegistryKey reg = regkey.OpenSubKey(xxx[0]);
-                    nStruct.cConf.COM_PORT_NAME = (string)reg.GetValue(xxx[0]);
+                    nStruct.cConf.COM_PORT_NAME = (string)reg.GetValue(xxx[0].ToUpper());
                 }
                 catch
                 {
