@@ -19,6 +19,8 @@ namespace ZALBETEC.Tests
             using (var device = new Device(Device.Seed(devType: 1, sn: "DSM101T00042")))
             using (var main = MainWindow.Open(Device.Port))
             {
+                Assert.Contains(main.Get<ToolStripMenuItem>("forDebugToolStripMenuItem"),
+                    Ui.Run(() => main.Get<ToolStripMenuItem>("controlToolStripMenuItem").DropDownItems.Cast<ToolStripItem>().ToArray()));
                 main.Click("forDebugToolStripMenuItem");
                 var debug = MainWindow.Owned<frmDebug>(main);
                 Assert.False(Ui.Run(() => main.Form.Visible));
