@@ -141,7 +141,7 @@ namespace ZALBETEC {
 
             if (nRS232.cRS232.RS232Command_DFU((byte)(nRS232.CMD.CMD_SYSTEM_RESET), address, buf, 10000)) {
                 // IsDeviceReady is set by RS232_RECEIVE_MESSAGE when the device answers
-                // _IS_DEVICE_READY after the reset.
+                // CMD_BL_Ready after the reset.
                 if (nStruct.cData.IsDeviceReady) return true;
                 else return false;
             }

@@ -40,7 +40,7 @@ namespace ZALBETEC {
         }
 
         /// <summary>
-        /// All twelve values come from a single _DUST_INFOR reply that covers the 6-second,
+        /// All twelve values come from a single cmd_VALUE_QUERY reply that covers the 6-second,
         /// 1-minute, 10-minute and 1-hour averages.
         /// </summary>
         private void btnValueQuery_Click(object sender, EventArgs e) {

@@ -293,7 +293,7 @@ namespace ZALBETEC
                 MessageBox.Show("Communication Error");
             else
             {
-                // dNo comes from the CMD_LOG_DOWNLOAD response, which has already been handled by
+                // dNo comes from the cmd_LOG_INFOR_QUERY response, which has already been handled by
                 // the time the wait returns.
                 labResult.Text += $"\nLog Data No : {(int)MData.LOG.dNo}\n\n";
 
@@ -545,7 +545,7 @@ namespace ZALBETEC
 
             switch (cRS232.cmd)
             {
-                // This acknowledgement is treated as a failed start of the log transfer.
+                // The device reports that it could not send its log.
                 case (byte)CMD.cmd_LOG_SEND_ERROR:
                     labLogProc.Visible = false;
                     labResult.Text += $"\nLog Download Error.\n";
@@ -690,7 +690,7 @@ namespace ZALBETEC
                 case (byte)CMD.cmd_LOG_SEND_RETURN:
 
                     // The ACK is sent before this packet is parsed. RS232_Send_Command_Control
-                    // does not wait on CMD_ACK, so the device can start the next packet at once.
+                    // does not wait on cmd_Received_OK, so the device can start the next packet at once.
                     RS232_Send_Command_Control(CMD.cmd_Received_OK);
                     i = 0;
                     devtype = cRS232.data[i++];
