@@ -1,4 +1,4 @@
-// Device stand-in: answers the program's serial frames as the DSM101 dust-sensor device does, so
+// Device stand-in: answers the program's serial frames as the dust-sensor device does, so
 // that the program's own code runs without the device. It is not the device: its state lives in
 // memory, seeded at start from a text file, and every answer is computed from that state or from
 // what the program sent. stubs/start-device.sh starts it on its end of a socat pty pair.
