@@ -17,7 +17,6 @@ namespace ZALBETEC {
         #region Windows Form 디자이너에서 생성한 코드
 
         private void InitializeComponent() {
-            this.components = new System.ComponentModel.Container();
             this.zgcLog = new ZedGraph.ZedGraphControl();
             this.mnu = new System.Windows.Forms.MenuStrip();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
