@@ -121,7 +121,11 @@ namespace ZALBETEC.Tests
         public T Get<T>(string name) =>
             (T)typeof(F).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Form);
 
-        public string Text(string name) => Ui.Run(() => (string)Get<object>(name).GetType().GetProperty("Text").GetValue(Get<object>(name)));
+        public string Text(string name) => Ui.Run(() =>
+        {
+            object item = Get<object>(name);
+            return (string)item.GetType().GetProperty("Text").GetValue(item);
+        });
 
         public void Click(string name) => Ui.Run(() =>
         {
@@ -187,7 +191,7 @@ namespace ZALBETEC.Tests
             });
             script.OutputDataReceived += (s, e) => { if (e.Data != null) lock (output) output.Add(e.Data); };
             script.BeginOutputReadLine();
-            if (!Wait(o => o.Any(l => l.StartsWith("Device stand-in on")), 20000))
+            if (!Ui.Until(() => Output.Any(l => l.StartsWith("Device stand-in on")), 20000))
                 throw new InvalidOperationException("The device stand-in did not start.");
         }
 
@@ -195,9 +199,6 @@ namespace ZALBETEC.Tests
 
         /// <summary>How many frames of this command the stand-in received.</summary>
         public int Received(byte cmd) => Output.Count(l => l.StartsWith($"-> 0x{cmd:X2} "));
-
-        public bool Wait(Func<string[], bool> condition, int timeout_ms = 5000) =>
-            Ui.Until(() => condition(Output), timeout_ms);
 
         public void Dispose()
         {

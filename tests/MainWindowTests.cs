@@ -119,7 +119,7 @@ namespace ZALBETEC.Tests
                         Assert.Contains($"{names[t]} {sizes[s]} : {101 + 10 * t + s}\n", result);
 
                 Ui.Run(() => main.Get<CheckBox>("chkAutoQuery").Checked = true);
-                Assert.True(device.Wait(o => o.Count(l => l.StartsWith("-> 0x10")) == 2, 9000));
+                Assert.True(Ui.Until(() => device.Received(CMD.cmd_VALUE_QUERY) == 2, 9000));
                 Ui.Run(() => main.Get<CheckBox>("chkAutoQuery").Checked = false);
             }
         }
