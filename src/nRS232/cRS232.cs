@@ -70,10 +70,9 @@ namespace nRS232
         {
             public static int size = 0;
             /// <summary>
-            /// RS232Command copies each sent frame here, so a logged frame is limited to 128 bytes,
-            /// a payload of at most 123.
+            /// RS232Command copies each sent frame here; it holds the largest frame, 4096 bytes.
             /// </summary>
-            public static byte[] data = new byte[128];
+            public static byte[] data = new byte[4096];
             public static string str = "";
             
             public static string cmd_Name = "";
