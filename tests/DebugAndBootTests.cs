@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using nRS232;
 using Xunit;
@@ -43,6 +44,14 @@ namespace ZALBETEC.Tests
                 Assert.Equal(1, device.Received(CMD.cmd_SN_SETUP));
 
                 Ui.Run(() => debug.Get<ComboBox>("cmbDeviceType").SelectedIndex = 0);
+                // Text typed into the box is no device type: the picked one stays.
+                Ui.Run(() =>
+                {
+                    var box = debug.Get<ComboBox>("cmbDeviceType");
+                    foreach (char key in "Type 9")    // WM_CHAR, as each key press sends it
+                        typeof(ComboBox).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic)
+                            .Invoke(box, new object[] { Message.Create(box.Handle, 0x0102, (IntPtr)key, IntPtr.Zero) });
+                });
                 debug.Click("btnDeviceSetup");
                 debug.Click("btnBasicInforQuery");
                 Assert.StartsWith("Device Type : 0\nSerial No : DSM101NEW007\n", debug.Text("labResult"));

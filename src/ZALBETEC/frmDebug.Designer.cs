@@ -102,6 +102,7 @@ namespace ZALBETEC {
             // 
             // cmbDeviceType
             // 
+            this.cmbDeviceType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbDeviceType.FormattingEnabled = true;
             this.cmbDeviceType.Items.AddRange(new object[] {
             "Normal Type",
