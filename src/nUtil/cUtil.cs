@@ -389,11 +389,11 @@ namespace nUtil
         /// Treats every year as 360 days and every month as 30, so the result is only for comparing
         /// or subtracting, not a real calendar offset.
         /// </summary>
-        public static float DateTime_Convert_to_Float(DateTime inDT)
+        public static double DateTime_Convert_to_Float(DateTime inDT)
         {
-            float rVal;
+            double rVal;
 
-            rVal = inDT.Year * (360f * 24 * 3600);
+            rVal = inDT.Year * (360.0 * 24 * 3600);
             rVal += inDT.Month * (30 * 24 * 3600);
             rVal += inDT.Day * (24 * 3600);
             rVal += inDT.Hour * 3600;
@@ -1172,7 +1172,7 @@ namespace nUtil
 
             for (int i = 0; i < inStr.Length; i++)
             {
-                tempInt[i] = Convert.ToInt16(Char2Byte(tempChar[i]));
+                tempInt[inStr.Length - 1 - i] = Convert.ToInt16(Char2Byte(tempChar[i]));
             }
             return Convert.ToUInt16(tempInt[3] * 256 * 16 + tempInt[2] * 256 + tempInt[1] * 16 + tempInt[0]);
         }
@@ -1386,9 +1386,9 @@ namespace nUtil
 
               int stage1, stage2;
 
-              stage1 = (365 * (inDat.Year - 70)) + ConvSec[inDat.Month - 1] + (inDat.Day - 1);
+              stage1 = (365 * (inDat.Year - 1970)) + ConvSec[inDat.Month - 1] + (inDat.Day - 1);
 
-              stage1 += ((inDat.Year - 69) / 4);
+              stage1 += ((inDat.Year - 1969) / 4);
 
               // The leap day counts only once February has ended, so January and February dates in
               // a leap year do not get it.
@@ -1482,7 +1482,7 @@ namespace nUtil
 
               stage2 = stage7 - yday + 1;
 
-              fDateTime = new DateTime((int)stage7, (int)mon, (int)stage2, (int)stage4, (int)stage5, (int)stage6);
+              fDateTime = new DateTime((int)yy + 1900, (int)mon, (int)stage2, (int)stage4, (int)stage5, (int)stage6);
 
               return fDateTime;
 
