@@ -187,6 +187,8 @@ namespace ZALBETEC.Tests
                 main.Click("btnLogDownload");
                 Assert.True(Ui.Until(() => main.Get<Label>("labResult").Text.Contains("Log Download done!"), 20000));
                 Assert.Contains("Log Data No : 450", main.Text("labResult"));
+                // The last packet's 50 records (300 bytes) are read, and no record past them.
+                Assert.Equal(450, MData.LOG.R_No);
 
                 using (var graph = MainWindow.Owned<frmGraph>(main))
                 {

@@ -704,9 +704,9 @@ namespace ZALBETEC
                         DT[loopcnt] = cRS232.data[i++];
                     data_size = BitConverter.ToUInt16(DT, 0);
                     // The record count is data_size divided by the record size. One more is added
-                    // when data_size is not a multiple of 8.
+                    // when data_size is not a multiple of the record size.
                     data_Size = (ushort)(data_size / MData.DATA_SIZE_BYTE);
-                    if ((data_size % 8) != 0) data_Size++;
+                    if ((data_size % MData.DATA_SIZE_BYTE) != 0) data_Size++;
                     for (int loopcnt = 0; loopcnt < data_Size; loopcnt++)
                     {
                         // Stop early rather than write outside LOG.data, or read a record (4-byte
