@@ -138,6 +138,8 @@ namespace ZALBETEC
                 {
                     // 제일 마지막 포트를 찾도록 한다
                     cmbComPort.SelectedIndex = cmbComPort.Items.Count - 1;
+                    // The button toggles, so an open connection is closed first and the next click connects.
+                    if (cConf.IsConnectOK) btnUartConnect_ButtonClick(null, null);
                     btnUartConnect_ButtonClick(null, null); // 찾으면 Connect 명령 실행
                 }
             }
