@@ -492,16 +492,16 @@ namespace ZALBETEC
                                     for (int i = 0; i < cRS232.size; i++)
                                         cRS232.data[i] = cRS232.CMD_RxBuf[i + 4];
 
-                                    // Set only after data and RecData are filled, because the UI
-                                    // timer reads them as soon as it sees this flag.
-                                    cRS232.RecFlag = true;
-                                    ++cRS232.RecCNT;
-
                                     // 수신한 데이타로 씽크
                                     cRS232.RecData.size = frameLength;
                                     for (int i = 0; i < cRS232.RecData.size; i++)
                                         cRS232.RecData.data[i] = cRS232.CMD_RxBuf[i];
                                     cRS232.RecData.Make_String();       // Liststring Update
+
+                                    // Set only after data and RecData are filled, because the UI
+                                    // timer reads them as soon as it sees this flag.
+                                    cRS232.RecFlag = true;
+                                    ++cRS232.RecCNT;
                                 }
                             }
                         }

@@ -108,8 +108,7 @@ namespace nFile
         /// </summary>
         public static bool Log_File_Open(string inFile)
         {
-            StreamReader sReader = null;
-            sReader = new StreamReader(inFile);
+            using StreamReader sReader = new StreamReader(inFile);
 
             if (sReader.ReadLine() != "DSM101 PM2.5 V1.0")
             {

@@ -14,7 +14,7 @@ namespace nReg
         public static void Registry_Write()
         {
             
-            RegistryKey Key = Registry.CurrentUser.CreateSubKey("DSM101");
+            using RegistryKey Key = Registry.CurrentUser.CreateSubKey("DSM101");
             string[] nomes = Key.GetSubKeyNames();
             int max = Key.SubKeyCount;
 
@@ -50,11 +50,11 @@ namespace nReg
             {
                 try
                 {
-                    RegistryKey regkey = Registry.CurrentUser.CreateSubKey("DSM101");
+                    using RegistryKey regkey = Registry.CurrentUser.CreateSubKey("DSM101");
                     string[] xxx = regkey.GetSubKeyNames();
                     // Reads the value named like the first subkey, in upper case, which matches the
                     // single COMPORT1 pair written by Registry_Write.
-                    RegistryKey reg = regkey.OpenSubKey(xxx[0]);
+                    using RegistryKey reg = regkey.OpenSubKey(xxx[0]);
                     nStruct.cConf.COM_PORT_NAME = (string)reg.GetValue(xxx[0].ToUpper());
                 }
                 catch
