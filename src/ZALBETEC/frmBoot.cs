@@ -51,12 +51,12 @@ namespace ZALBETEC {
             nRS232.cRS232.Wait_DFU_Flag = true;
 
             switch (nRS232.cRS232.cmd) {
-                case (byte)nRS232.CMD.CMD_BL_Ready:
+                case nRS232.CMD.CMD_BL_Ready:
                     nStruct.cData.IsDeviceReady = true;
                     break;
-                case (byte)nRS232.CMD.CMD_SYSTEM_RESET:
+                case nRS232.CMD.CMD_SYSTEM_RESET:
                     break;
-                case (byte)nRS232.CMD.CMD_BL_DataSize_Query:
+                case nRS232.CMD.CMD_BL_DataSize_Query:
                     // The reply carries two 4-byte counts in machine byte order: the sent size and
                     // then the received size. For example, bytes 10 27 00 00 decode to 10000.
                     for (int i = 0; i < 4; i++) Temp[i] = nRS232.cRS232.data[address++];
@@ -65,7 +65,7 @@ namespace ZALBETEC {
                     for (int i = 0; i < 4; i++) Temp[i] = nRS232.cRS232.data[address++];
                     nStruct.MData.DFU.ReceivedSize = BitConverter.ToUInt32(Temp, 0);
                     break;
-                case (byte)nRS232.CMD.CMD_BOOT_STATUS_QUERY:
+                case nRS232.CMD.CMD_BOOT_STATUS_QUERY:
                     // Any non-zero first byte means the device is already in its bootloader.
                     nStruct.MData.DFU.IsBootStatus = Convert.ToBoolean(nRS232.cRS232.data[0]);
                     break;
@@ -89,7 +89,7 @@ namespace ZALBETEC {
             ch2 = BitConverter.GetBytes(Temp);
             for (int i = 0; i < 4; i++) buf[address++] = ch2[i];
 
-            return nRS232.cRS232.RS232Command_DFU((byte)(nRS232.CMD.CMD_BL_DataSize_Set), address, buf, 5000);
+            return nRS232.cRS232.RS232Command_DFU(nRS232.CMD.CMD_BL_DataSize_Set, address, buf, 5000);
         }
 
         private void mnuOpen_Click(object sender, EventArgs e) {
@@ -129,7 +129,7 @@ namespace ZALBETEC {
             // zero fill pads the 1024-byte window past a short last block.
             for (int i = size; i < 1024; i++) buf[i] = 0;
 
-            return nRS232.cRS232.RS232Command_DFU((byte)(nRS232.CMD.CMD_BL_DataSend), address, buf, 2000);
+            return nRS232.cRS232.RS232Command_DFU(nRS232.CMD.CMD_BL_DataSend, address, buf, 2000);
         }
 
         private bool DFU_Mode_Setup() {
@@ -137,9 +137,9 @@ namespace ZALBETEC {
             int address = 0;
 
             // The single payload byte asks the reset command to restart the device into DFU mode.
-            buf[address++] = (byte)(nRS232.CMD.CMD_BL_DataSize_Set);
+            buf[address++] = nRS232.CMD.CMD_BL_DataSize_Set;
 
-            if (nRS232.cRS232.RS232Command_DFU((byte)(nRS232.CMD.CMD_SYSTEM_RESET), address, buf, 10000)) {
+            if (nRS232.cRS232.RS232Command_DFU(nRS232.CMD.CMD_SYSTEM_RESET, address, buf, 10000)) {
                 // IsDeviceReady is set by RS232_RECEIVE_MESSAGE when the device answers
                 // CMD_BL_Ready after the reset.
                 if (nStruct.cData.IsDeviceReady) return true;
@@ -155,7 +155,7 @@ namespace ZALBETEC {
 
 
             //BootLoader 모드인지 확인.
-            nRS232.cRS232.RS232Command_DFU((byte)(nRS232.CMD.CMD_BOOT_STATUS_QUERY), 5000);
+            nRS232.cRS232.RS232Command_DFU(nRS232.CMD.CMD_BOOT_STATUS_QUERY, 5000);
 
             // Cleared first so that a true value left over from an earlier run cannot start a
             // download without a fresh check.
@@ -222,11 +222,11 @@ namespace ZALBETEC {
             // This pause gives the device time after the last block before its counts are queried.
             nUtil.cUtil.mDelay_ms(100);
 
-            if (nRS232.cRS232.RS232Command_DFU((byte)(nRS232.CMD.CMD_BL_DataSize_Query), 2000)) {
+            if (nRS232.cRS232.RS232Command_DFU(nRS232.CMD.CMD_BL_DataSize_Query, 2000)) {
                 // The end command is sent only when the size the device says it received matches
                 // the size it was told.
                 if (nStruct.MData.DFU.SendSize == nStruct.MData.DFU.ReceivedSize) {
-                    if (nRS232.cRS232.RS232Command_DFU((byte)(nRS232.CMD.CMD_BL_DataSend_Done), 2000)) {
+                    if (nRS232.cRS232.RS232Command_DFU(nRS232.CMD.CMD_BL_DataSend_Done, 2000)) {
                         return true;
                     }
                     else return false;

@@ -20,7 +20,7 @@ namespace ZALBETEC {
         private void btnBasicInforQuery_Click(object sender, EventArgs e) {
             // The reply fills nStruct.MData.CONF_R through the receive path. If no reply arrives
             // within 2000 ms, the labels show whatever values were there before.
-            nRS232.cRS232.RS232Command((byte)(nRS232.CMD.cmd_BASIC_INFOR_QUERY));
+            nRS232.cRS232.RS232Command(nRS232.CMD.cmd_BASIC_INFOR_QUERY);
             nRS232.cRS232.RS232Command_Wait(2000);
 
             labResult.Text = "";
@@ -30,7 +30,7 @@ namespace ZALBETEC {
         }
 
         private void btnHeaterQuery_Click(object sender, EventArgs e) {
-            nRS232.cRS232.RS232Command((byte)(nRS232.CMD.cmd_HEATER_INFOR_QUERY));
+            nRS232.cRS232.RS232Command(nRS232.CMD.cmd_HEATER_INFOR_QUERY);
             nRS232.cRS232.RS232Command_Wait(2000);
 
             labResult.Text = "";
@@ -44,7 +44,7 @@ namespace ZALBETEC {
         /// 1-minute, 10-minute and 1-hour averages.
         /// </summary>
         private void btnValueQuery_Click(object sender, EventArgs e) {
-            nRS232.cRS232.RS232Command((byte)(nRS232.CMD.cmd_VALUE_QUERY));
+            nRS232.cRS232.RS232Command(nRS232.CMD.cmd_VALUE_QUERY);
             nRS232.cRS232.RS232Command_Wait(2000);
 
             string str = "\n";
@@ -72,7 +72,7 @@ namespace ZALBETEC {
             // Only a serial number of exactly 12 characters is sent. Any other length only shows
             // an error.
             if (nStruct.MData.CONF_W.SN.Length == 12) {
-                _frm.RS232_Send_Command_Control((byte)(nRS232.CMD.cmd_SN_SETUP));
+                _frm.RS232_Send_Command_Control(nRS232.CMD.cmd_SN_SETUP);
                 // The delay lets the device apply the new serial number before the info query
                 // reads it back.
                 nUtil.cUtil.mDelay_ms(2000);
@@ -91,7 +91,7 @@ namespace ZALBETEC {
             // The device type byte is the combo index: 0 for "Normal Type" and 1 for "RTC and Log
             // Type". Reordering the items changes the value that is sent.
             nStruct.MData.CONF_W.DevType = Convert.ToByte(cmbDeviceType.SelectedIndex);
-            _frm.RS232_Send_Command_Control((byte)(nRS232.CMD.cmd_MODEL_TYPE_SETUP));
+            _frm.RS232_Send_Command_Control(nRS232.CMD.cmd_MODEL_TYPE_SETUP);
             nUtil.cUtil.mDelay_ms(2000);
         }
     }

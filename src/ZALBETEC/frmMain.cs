@@ -548,12 +548,12 @@ namespace ZALBETEC
             switch (cRS232.cmd)
             {
                 // The device reports that it could not send its log.
-                case (byte)CMD.cmd_LOG_SEND_ERROR:
+                case CMD.cmd_LOG_SEND_ERROR:
                     labLogProc.Visible = false;
                     labResult.Text += $"\nLog Download Error.\n";
                     MessageBox.Show("Log download 오류.\n 재실행 해주세요.", "Error Message");
                     break;
-                case (byte)CMD.cmd_BASIC_INFOR_RETURN:
+                case CMD.cmd_BASIC_INFOR_RETURN:
                     MData.CONF_R.DevType = cRS232.data[i++];
                     MData.CONF_R.SN = "";
                     // The basic-info payload is 1 type byte, then 12 serial characters, then 6
@@ -574,7 +574,7 @@ namespace ZALBETEC
                     else
                         groupLog.Enabled = false;
                     break;
-                case (byte)CMD.cmd_HEATER_INFOR_RETURN:
+                case CMD.cmd_HEATER_INFOR_RETURN:
                     MData.CONF_R.HEATER_EN = cRS232.data[i++];
                     MData.CONF_R.TEMP_HIGH_SET = cRS232.data[i++];
                     MData.CONF_R.TEMP_LOW_SET = cRS232.data[i++];
@@ -582,7 +582,7 @@ namespace ZALBETEC
                     numHeaterHigh.Value = Convert.ToDecimal(MData.CONF_R.TEMP_HIGH_SET);
                     numHeaterLow.Value = Convert.ToDecimal(MData.CONF_R.TEMP_LOW_SET);
                     break;
-                case (byte)CMD.cmd_RTC_RETURN:
+                case CMD.cmd_RTC_RETURN:
                     yy = cRS232.data[i++]; mm = cRS232.data[i++]; dd = cRS232.data[i++];
                     th = cRS232.data[i++]; tm = cRS232.data[i++]; ts = cRS232.data[i++];
                     // If the device clock holds an impossible date, NT_R falls back to the start
@@ -603,7 +603,7 @@ namespace ZALBETEC
                     labRTC.Text = $"{yy + 2000:D4}.{mm:D2}.{dd:D2} {th:D2}:{tm:D2}:{ts:D2}";
 
                     break;
-                case (byte)CMD.cmd_VALUE_RETURN:
+                case CMD.cmd_VALUE_RETURN:
                     // The value response holds 12 unsigned 16-bit readings (PM1, PM2.5, PM10 for 6
                     // s, 1 min, 10 min and 1 hour), 24 bytes in all. BitConverter reads them in
                     // the machine's byte order, which is low byte first on Windows PCs.
@@ -676,7 +676,7 @@ namespace ZALBETEC
 
                     labResult.Text = Data;
                     break;
-                case (byte)CMD.cmd_LOG_INFOR_RETURN:
+                case CMD.cmd_LOG_INFOR_RETURN:
                     // The payload is 1 log-type byte followed by a 4-byte record count. The log
                     // type must be a valid cmbLogType index (0 or 1), or setting SelectedIndex
                     // throws.
@@ -689,7 +689,7 @@ namespace ZALBETEC
                     labLogDataNo.Visible = true;
                     labLogDataNo.Text = $"No:{MData.LOG.dNo}";
                     break;
-                case (byte)CMD.cmd_LOG_SEND_RETURN:
+                case CMD.cmd_LOG_SEND_RETURN:
 
                     // The ACK is sent before this packet is parsed. RS232_Send_Command_Control
                     // does not wait on cmd_Received_OK, so the device can start the next packet at once.
@@ -770,12 +770,12 @@ namespace ZALBETEC
                         labResult.Text += $"\n\nLog Download done!";
                     }
                     break;
-                case (byte)CMD.cmd_SN_QUERY:
+                case CMD.cmd_SN_QUERY:
                     MData.CONF_R.SN = "";
                     for (int loopcnt = 0; loopcnt < 12; loopcnt++)
                         MData.CONF_R.SN += (Convert.ToChar(cRS232.data[i++])).ToString(); ;
                     break;
-                case (byte)CMD.cmd_VERSION_QUERY:
+                case CMD.cmd_VERSION_QUERY:
                     MData.CONF_R.VERSION = "";
                     ver_temp = cRS232.data[i++];
                     // The version here is length-prefixed, and reading also stops at the end of
@@ -807,27 +807,27 @@ namespace ZALBETEC
 
             switch (cmd)
             {
-                case (byte)CMD.cmd_VERSION_QUERY:
+                case CMD.cmd_VERSION_QUERY:
                     break;
-                case (byte)CMD.cmd_Received_OK:
+                case CMD.cmd_Received_OK:
                     break;
-                case (byte)CMD.cmd_HEATER_INFOR_QUERY:
+                case CMD.cmd_HEATER_INFOR_QUERY:
                     break;
-                case (byte)CMD.cmd_SN_QUERY:
+                case CMD.cmd_SN_QUERY:
                     break;
-                case (byte)CMD.cmd_LOG_INFOR_QUERY:
+                case CMD.cmd_LOG_INFOR_QUERY:
                     break;
-                case (byte)CMD.cmd_LOG_SEND_QUERY:
+                case CMD.cmd_LOG_SEND_QUERY:
                     break;
-                case (byte)CMD.cmd_LOG_CLEAR:
+                case CMD.cmd_LOG_CLEAR:
                     break;
-                case (byte)CMD.cmd_VALUE_QUERY:
+                case CMD.cmd_VALUE_QUERY:
                     break;
-                case (byte)CMD.cmd_RTC_QUERY:
+                case CMD.cmd_RTC_QUERY:
                     break;
-                case (byte)CMD.cmd_BASIC_INFOR_QUERY:
+                case CMD.cmd_BASIC_INFOR_QUERY:
                     break;
-                case (byte)CMD.cmd_RTC_SETUP:
+                case CMD.cmd_RTC_SETUP:
                     // Each date field must fit in a byte. The year is sent as years since 2000
                     // (set in btnRTCSetup_Click).
                     data[i++] = Convert.ToByte(MData.NT_W.year);
@@ -837,15 +837,15 @@ namespace ZALBETEC
                     data[i++] = Convert.ToByte(MData.NT_W.min);
                     data[i++] = Convert.ToByte(MData.NT_W.sec);
                     break;
-                case (byte)CMD.cmd_LogType_SETUP:
+                case CMD.cmd_LogType_SETUP:
                     data[i++] = Convert.ToByte(MData.CONF_W.LogType);
                     break;
-                case (byte)CMD.cmd_HEATER_SETUP:
+                case CMD.cmd_HEATER_SETUP:
                     data[i++] = Convert.ToByte(MData.CONF_W.HEATER_EN);
                     data[i++] = Convert.ToByte(MData.CONF_W.TEMP_HIGH_SET);
                     data[i++] = Convert.ToByte(MData.CONF_W.TEMP_LOW_SET);
                     break;
-                case (byte)CMD.cmd_SN_SETUP:
+                case CMD.cmd_SN_SETUP:
                     // Exactly 12 characters are sent after the 0xF0 marker, so CONF_W.SN must be
                     // at least 12 characters long. Each character must also fit in a byte.
                     char[] schar = MData.CONF_W.SN.ToCharArray();
@@ -853,7 +853,7 @@ namespace ZALBETEC
                     for (int loopcnt = 0; loopcnt < 12; loopcnt++)
                         data[i++] = Convert.ToByte(schar[loopcnt]);
                     break;
-                case (byte)CMD.cmd_MODEL_TYPE_SETUP:
+                case CMD.cmd_MODEL_TYPE_SETUP:
                     data[i++] = 0xF0;
                     data[i++] = MData.CONF_W.DevType;
                     break;
@@ -863,8 +863,8 @@ namespace ZALBETEC
             cRS232.RS232Command(cmd, i, data);
             // These two commands get no acknowledgement packet, so they return true at once
             // instead of blocking in RS232Command_Wait for up to 2000.
-            if (cmd == (byte)CMD.cmd_Received_OK ||      // Command Packet ACK 가 없는 커맨드가 존재... 
-                cmd == (byte)CMD.cmd_LOG_SEND_QUERY) return true;
+            if (cmd == CMD.cmd_Received_OK ||      // Command Packet ACK 가 없는 커맨드가 존재... 
+                cmd == CMD.cmd_LOG_SEND_QUERY) return true;
             return cRS232.RS232Command_Wait(2000);
         }
     }
