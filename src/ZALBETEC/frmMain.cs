@@ -784,10 +784,10 @@ namespace ZALBETEC
                         MData.CONF_R.VERSION += (Convert.ToChar(cRS232.data[i++])).ToString();
                     break;
                 // These response codes only raise Wait_DFU_key for the firmware upgrade form.
-                case 243:
-                case 244:
-                case 245:
-                case 252:
+                case CMD.CMD_BL_DataSize_Query:
+                case CMD.CMD_RECEIVE_OK:
+                case CMD.CMD_BL_Ready:
+                case CMD.CMD_BOOT_STATUS_QUERY:
                     cRS232.Wait_DFU_key = true;
                     break;
             }
