@@ -159,7 +159,7 @@ namespace ZALBETEC
             this.mnuQueryAll.Name = "mnuQueryAll";
             this.mnuQueryAll.Size = new System.Drawing.Size(152, 22);
             this.mnuQueryAll.Text = "Query All";
-            this.mnuQueryAll.Click += new System.EventHandler(this.queryAllToolStripMenuItem_Click);
+            this.mnuQueryAll.Click += new System.EventHandler(this.mnuQueryAll_Click);
             // 
             // toolStripMenuItem3
             // 
@@ -285,7 +285,7 @@ namespace ZALBETEC
             this.btnValueQuery.TabIndex = 61;
             this.btnValueQuery.Text = "Value Query";
             this.btnValueQuery.UseVisualStyleBackColor = true;
-            this.btnValueQuery.Click += new System.EventHandler(this.btnDataQuery_Click);
+            this.btnValueQuery.Click += new System.EventHandler(this.btnValueQuery_Click);
             // 
             // chkAutoQuery
             // 
@@ -318,7 +318,7 @@ namespace ZALBETEC
             // tmAutoQuery
             // 
             this.tmAutoQuery.Interval = 6000;
-            this.tmAutoQuery.Tick += new System.EventHandler(this.tmStart_Tick);
+            this.tmAutoQuery.Tick += new System.EventHandler(this.tmAutoQuery_Tick);
             // 
             // listComLog
             // 

@@ -215,9 +215,9 @@ namespace ZALBETEC
             frmgraph.Show(this);
         }
 
-        private void tmStart_Tick(object sender, EventArgs e)
+        private void tmAutoQuery_Tick(object sender, EventArgs e)
         {
-            btnDataQuery_Click(null, null);
+            btnValueQuery_Click(null, null);
         }
 
         private void groupRS232_Enter(object sender, EventArgs e)
@@ -323,7 +323,7 @@ namespace ZALBETEC
             }
         }
 
-        private void btnDataQuery_Click(object sender, EventArgs e)
+        private void btnValueQuery_Click(object sender, EventArgs e)
         {
             labResult.Text = "";
             RS232_Send_Command_Control(CMD.cmd_VALUE_QUERY);
@@ -413,7 +413,7 @@ namespace ZALBETEC
             RS232_Send_Command_Control(CMD.cmd_RTC_SETUP);
         }
 
-        private void queryAllToolStripMenuItem_Click(object sender, EventArgs e)
+        private void mnuQueryAll_Click(object sender, EventArgs e)
         {
             btnBasicInforQuery_Click(null, null);   // Basic Infor Query
             btnHeaterQuery_Click(null, null);       // Heater Query
@@ -423,7 +423,7 @@ namespace ZALBETEC
                 btnLogInforQuery_Click(null, null);     // Log Infor Count
                 btnRTCQuery_Click(null, null);          // RTC Query
             }
-            btnDataQuery_Click(null, null);         // Value Query
+            btnValueQuery_Click(null, null);        // Value Query
         }
 
         private void frmMain_RegionChanged(object sender, EventArgs e)
