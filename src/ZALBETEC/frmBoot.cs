@@ -180,7 +180,7 @@ namespace ZALBETEC {
         private bool FW_Download_Process() {
             int i, size;
             int address = 0;
-            byte[] CMD_RX_BUFF = new byte[1024];
+            byte[] CMD_TX_BUFF = new byte[1024];
 
             nStruct.MData.DFU.ReceivedSize = 0;
             // ReceivedSize is zeroed and SendSize is preset so that the final comparison depends
@@ -202,11 +202,11 @@ namespace ZALBETEC {
                 if (n < Cnt - 1) size = 1024;
                 else size = nStruct.cData.size - n * 1024;
 
-                for (i = 0; i < size; i++) CMD_RX_BUFF[i] = nStruct.cData.rData[address++];
+                for (i = 0; i < size; i++) CMD_TX_BUFF[i] = nStruct.cData.rData[address++];
 
                 // Each block is tried at most twice. A second failure aborts the whole download.
                 for (int k = 0; k < 2; k++) { //2번만...
-                    IsDone = Data_Send(size, CMD_RX_BUFF);
+                    IsDone = Data_Send(size, CMD_TX_BUFF);
 
                     if (IsDone) break;
                 }

@@ -14,7 +14,7 @@ namespace ZALBETEC
 {
     public partial class frmMain : Form
     {
-        static int v_cnt = 0;
+        static int tick_cnt = 0;
         private bool ENGINEER_MODE = true;
         private Thread THREAD_RS232 = null;
         private string Ver = "V0.97";
@@ -99,12 +99,12 @@ namespace ZALBETEC
                         cRS232.RecData.str = "";
                     }
                 }
-                v_cnt++;
+                tick_cnt++;
                 // This counter is the silence timer that the receive thread checks. The receive
                 // thread resets it whenever a byte arrives.
                 cTim.RS232 += 10;
                 // Adds a progress dot about every 100 ms while a log download is running.
-                if (labLogProc.Visible && v_cnt % 10 == 0)
+                if (labLogProc.Visible && tick_cnt % 10 == 0)
                     labResult.Text += ".";
             }
         }
@@ -533,7 +533,7 @@ namespace ZALBETEC
             cRS232.CmdReceiveFlag = true;
             byte yy, mm, dd, th, tm, ts;
 
-            ushort data_Size;
+            ushort record_count;
 
             int ver_temp = 0;
 
@@ -707,9 +707,9 @@ namespace ZALBETEC
                     data_size = BitConverter.ToUInt16(DT, 0);
                     // The record count is data_size divided by the record size. One more is added
                     // when data_size is not a multiple of the record size.
-                    data_Size = (ushort)(data_size / MData.DATA_SIZE_BYTE);
-                    if ((data_size % MData.DATA_SIZE_BYTE) != 0) data_Size++;
-                    for (int loopcnt = 0; loopcnt < data_Size; loopcnt++)
+                    record_count = (ushort)(data_size / MData.DATA_SIZE_BYTE);
+                    if ((data_size % MData.DATA_SIZE_BYTE) != 0) record_count++;
+                    for (int loopcnt = 0; loopcnt < record_count; loopcnt++)
                     {
                         // Stop early rather than write outside LOG.data, or read a record (4-byte
                         // time plus 2-byte PM2.5) that the payload does not fully hold.

@@ -154,14 +154,14 @@ namespace nFile
         /// </summary>
         public static void FileOpen(string inFile)
         {
-            string[] xxx = cUtil.mSplit_Directory(inFile);
+            string[] strs = cUtil.mSplit_Directory(inFile);
             string path = "";
 
-            if(xxx.Length != 0)
+            if(strs.Length != 0)
             {
-                cData.FileName = xxx[xxx.Length - 1];
+                cData.FileName = strs[strs.Length - 1];
                 
-                for(int i=0; i<(xxx.Length-1);i++) path += xxx[i] + "\\";
+                for(int i=0; i<(strs.Length-1);i++) path += strs[i] + "\\";
                 cData.Path = path;
             }
             else cData.FileName = "";

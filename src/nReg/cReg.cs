@@ -15,11 +15,11 @@ namespace nReg
         {
             
             using RegistryKey Key = Registry.CurrentUser.CreateSubKey("DSM101");
-            string[] nomes = Key.GetSubKeyNames();
+            string[] names = Key.GetSubKeyNames();
             int max = Key.SubKeyCount;
 
             for (int i = 0; i < max; i++)
-                Key.DeleteSubKeyTree(nomes[i]);
+                Key.DeleteSubKeyTree(names[i]);
 
 
             using (RegistryKey reg = Key.CreateSubKey("COMPORT1"))
@@ -34,13 +34,13 @@ namespace nReg
             // Leaves COM_PORT_NAME unchanged when no DSM101 key exists; any failure while reading
             // it sets COM1.
             RegistryKey Key = Registry.CurrentUser;
-            string[] nomes = Key.GetSubKeyNames();
+            string[] names = Key.GetSubKeyNames();
             bool rtn = false;
             
-            for(int i=0; i< nomes.Length;i++)
+            for(int i=0; i< names.Length;i++)
             {
                 // Key names are compared in upper case: Mono's registry gives them back in lower case.
-                if(nomes[i].ToUpper()=="DSM101")
+                if(names[i].ToUpper()=="DSM101")
                 {
                     rtn = true;
                     break;
@@ -51,11 +51,11 @@ namespace nReg
                 try
                 {
                     using RegistryKey regkey = Registry.CurrentUser.CreateSubKey("DSM101");
-                    string[] xxx = regkey.GetSubKeyNames();
+                    string[] subKeys = regkey.GetSubKeyNames();
                     // Reads the value named like the first subkey, in upper case, which matches the
                     // single COMPORT1 pair written by Registry_Write.
-                    using RegistryKey reg = regkey.OpenSubKey(xxx[0]);
-                    nStruct.cConf.COM_PORT_NAME = (string)reg.GetValue(xxx[0].ToUpper());
+                    using RegistryKey reg = regkey.OpenSubKey(subKeys[0]);
+                    nStruct.cConf.COM_PORT_NAME = (string)reg.GetValue(subKeys[0].ToUpper());
                 }
                 catch
                 {

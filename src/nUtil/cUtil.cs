@@ -277,13 +277,13 @@ namespace nUtil
 
         public static string CharArray_to_String(int size, char[] inChar)
         {
-            string rStrimg = "";
+            string rStr = "";
 
             for (int i = 0; i < size; i++)
             {
-                rStrimg += inChar[i];
+                rStr += inChar[i];
             }
-            return rStrimg;
+            return rStr;
         }
         
         /// <summary>
@@ -1382,11 +1382,11 @@ namespace nUtil
           {
               // Entry m-1 is the number of days in the year before month m; the last entry, 365,
               // is the full year.
-              int[] ConvSec = new int[13] { 0, 31, 59, 90, 120, 151, 181, 212, 243, 273, 304, 334, 365 };
+              int[] DaysBeforeMonth = new int[13] { 0, 31, 59, 90, 120, 151, 181, 212, 243, 273, 304, 334, 365 };
 
               int stage1, stage2;
 
-              stage1 = (365 * (inDat.Year - 1970)) + ConvSec[inDat.Month - 1] + (inDat.Day - 1);
+              stage1 = (365 * (inDat.Year - 1970)) + DaysBeforeMonth[inDat.Month - 1] + (inDat.Day - 1);
 
               stage1 += ((inDat.Year - 1969) / 4);
 
@@ -1408,7 +1408,7 @@ namespace nUtil
           /// </summary>
           public static DateTime DateTime_UInt32_to_DateTime(UInt32 inDat)
           {
-              UInt32[] ConvSec = new UInt32[13] { 0, 31, 59, 90, 120, 151, 181, 212, 243, 273, 304, 334, 365 };
+              UInt32[] DaysBeforeMonth = new UInt32[13] { 0, 31, 59, 90, 120, 151, 181, 212, 243, 273, 304, 334, 365 };
 
               DateTime fDateTime;
 
@@ -1474,7 +1474,7 @@ namespace nUtil
 
               {
 
-                  mon--; yday = ConvSec[mon - 1];
+                  mon--; yday = DaysBeforeMonth[mon - 1];
 
                   if ((mon > 2) && ((yy % 4) == 0)) yday++;
 
