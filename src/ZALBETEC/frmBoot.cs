@@ -19,7 +19,7 @@ namespace ZALBETEC {
         private void frmBoot_FormClosed(object sender, FormClosedEventArgs e) {
             // Owner is expected to be the frmMain that opened this form. It is shown again when
             // this form closes.
-            frmMain _frm = (frmMain)this.Owner as frmMain;
+            frmMain _frm = this.Owner as frmMain;
             _frm.Visible = true;
         }
 
@@ -80,13 +80,11 @@ namespace ZALBETEC {
         //size 보내기, 
         private bool Data_Size_Send(int size) {
             byte[] buf = new byte[4096];
-            byte[] ch2 = new byte[4];
             int address = 0;
-            uint Temp = (uint)size;
 
             // The total image size is sent as a 4-byte payload. For example, 70000 becomes 70 11
             // 01 00 on a little-endian host.
-            ch2 = BitConverter.GetBytes(Temp);
+            byte[] ch2 = BitConverter.GetBytes((uint)size);
             for (int i = 0; i < 4; i++) buf[address++] = ch2[i];
 
             return nRS232.cRS232.RS232Command_DFU(nRS232.CMD.CMD_BL_DataSize_Set, address, buf, 5000);
@@ -105,8 +103,7 @@ namespace ZALBETEC {
                 nStruct.cData.FullName = openDlg.FileName;
                 nFile.cFile.FileOpen(openDlg.FileName);
 
-                DateTime dt;
-                dt = System.IO.File.GetLastWriteTime(openDlg.FileName);
+                DateTime dt = File.GetLastWriteTime(openDlg.FileName);
                 labFileName.Text = nStruct.cData.FileName + " (" + string.Format("{0:yyyy/M/d HH:mm:ss}", dt) + ")";
             }
         }
@@ -166,14 +163,14 @@ namespace ZALBETEC {
 
             if (nStruct.cData.IsDeviceReady) {
                 if (FW_Download_Process()) {
-                    txtMsg.Text = string.Format("F/W Update done. O.K");
+                    txtMsg.Text = "F/W Update done. O.K";
                 }
                 else {
-                    txtMsg.Text = string.Format("F/W Update Error. Please retry");
+                    txtMsg.Text = "F/W Update Error. Please retry";
                 }
             }
             else {
-                txtMsg.Text = string.Format(" F/W Update Error. Please retry");
+                txtMsg.Text = " F/W Update Error. Please retry";
             }
         }
 

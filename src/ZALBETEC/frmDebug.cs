@@ -14,7 +14,7 @@ namespace ZALBETEC {
         }
 
         private void frmDebug_FormClosed(object sender, FormClosedEventArgs e) {
-            frmMain _frm = (frmMain)this.Owner as frmMain;
+            frmMain _frm = this.Owner as frmMain;
             _frm.Visible = true;
         }
         private void btnBasicInforQuery_Click(object sender, EventArgs e) {
@@ -65,7 +65,7 @@ namespace ZALBETEC {
         }
 
         private void btnSNSetup_Click(object sender, EventArgs e) {
-            frmMain _frm = (frmMain)this.Owner as frmMain;
+            frmMain _frm = this.Owner as frmMain;
 
             nStruct.MData.CONF_W.SN = txtSN.Text;
 
@@ -86,7 +86,7 @@ namespace ZALBETEC {
         }
 
         private void btnDeviceSetup_Click(object sender, EventArgs e) {
-            frmMain _frm = (frmMain)this.Owner as frmMain;
+            frmMain _frm = this.Owner as frmMain;
 
             // The device type byte is the combo index: 0 for "Normal Type" and 1 for "RTC and Log
             // Type". Reordering the items changes the value that is sent.

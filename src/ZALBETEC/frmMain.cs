@@ -297,7 +297,7 @@ namespace ZALBETEC
             {
                 // dNo comes from the cmd_LOG_INFOR_QUERY response, which has already been handled by
                 // the time the wait returns.
-                labResult.Text += $"\nLog Data No : {(int)MData.LOG.dNo}\n\n";
+                labResult.Text += $"\nLog Data No : {MData.LOG.dNo}\n\n";
 
                 // With no records stored, no transfer is started and the progress label stays
                 // hidden.
@@ -401,15 +401,15 @@ namespace ZALBETEC
 
         private void btnRTCSetup_Click(object sender, EventArgs e)
         {
-            DateTime dt = System.DateTime.Now;
+            DateTime dt = DateTime.Now;
             // Years are sent as an offset from 2000 to fit one byte. The device side adds 2000
             // back, as the RTC response parsing does.
-            MData.NT_W.year = Convert.ToInt32(dt.Year - 2000);
-            MData.NT_W.mon = Convert.ToInt32(dt.Month);
-            MData.NT_W.day = Convert.ToInt32(dt.Day);
-            MData.NT_W.hour = Convert.ToInt32(dt.Hour);
-            MData.NT_W.min = Convert.ToInt32(dt.Minute);
-            MData.NT_W.sec = Convert.ToInt32(dt.Second);
+            MData.NT_W.year = dt.Year - 2000;
+            MData.NT_W.mon = dt.Month;
+            MData.NT_W.day = dt.Day;
+            MData.NT_W.hour = dt.Hour;
+            MData.NT_W.min = dt.Minute;
+            MData.NT_W.sec = dt.Second;
             RS232_Send_Command_Control(CMD.cmd_RTC_SETUP);
         }
 
@@ -477,7 +477,7 @@ namespace ZALBETEC
                                 cRS232.cmd = cRS232.CMD_RxBuf[1];
                                 // Payload size is two bytes, low byte first. Bytes 0x10, 0x01 give
                                 // 16 + 1 * 256 = 272.
-                                cRS232.size = (ushort)(cRS232.CMD_RxBuf[2] + (cRS232.CMD_RxBuf[3] * 256));
+                                cRS232.size = cRS232.CMD_RxBuf[2] + (cRS232.CMD_RxBuf[3] * 256);
 
                                 // A frame is a 4-byte header, then the payload, then one trailing
                                 // byte. A 6-byte payload makes 4 + 6 + 1 = 11 bytes.
@@ -524,7 +524,6 @@ namespace ZALBETEC
         /// </summary>
         private void RS232_RECEIVE_MESSAGE()
         {
-            char[] sn_ch = new char[20];
             byte[] DT = new byte[4];
             byte[] RD = new byte[4];
             int i = 0;
@@ -550,7 +549,7 @@ namespace ZALBETEC
                 // The device reports that it could not send its log.
                 case CMD.cmd_LOG_SEND_ERROR:
                     labLogProc.Visible = false;
-                    labResult.Text += $"\nLog Download Error.\n";
+                    labResult.Text += "\nLog Download Error.\n";
                     MessageBox.Show("Log download 오류.\n 재실행 해주세요.", "Error Message");
                     break;
                 case CMD.cmd_BASIC_INFOR_RETURN:
@@ -559,7 +558,7 @@ namespace ZALBETEC
                     // The basic-info payload is 1 type byte, then 12 serial characters, then 6
                     // version characters: 19 bytes in all.
                     for (int loopcnt = 0; loopcnt < 12; loopcnt++)
-                        MData.CONF_R.SN += (Convert.ToChar(cRS232.data[i++])).ToString(); ;
+                        MData.CONF_R.SN += Convert.ToChar(cRS232.data[i++]).ToString();
                     MData.CONF_R.VERSION = "";
                     for (int loopcnt = 0; loopcnt < 6; loopcnt++)
                         MData.CONF_R.VERSION += (Convert.ToChar(cRS232.data[i++])).ToString();
@@ -587,13 +586,13 @@ namespace ZALBETEC
                     th = cRS232.data[i++]; tm = cRS232.data[i++]; ts = cRS232.data[i++];
                     // If the device clock holds an impossible date, NT_R falls back to the start
                     // of 2000. The label below still prints the raw fields as received.
-                    DateTime dt = System.DateTime.Now; // default
+                    DateTime dt;
                     try
                     {
                         dt = new DateTime(yy + 2000, mm, dd, th, tm, ts);
 
                     }
-                    catch (Exception e)
+                    catch
                     {
                         dt = new DateTime(2000, 1, 1, 0, 0, 0);
                     }
@@ -655,9 +654,8 @@ namespace ZALBETEC
                         RD[loopcnt] = cRS232.data[i++];
                     MData.DUST_1HOUR.PM10 = BitConverter.ToUInt16(RD, 0);
 
-                    DateTime dt1 = DateTime.Now;
                     Data = "\n";
-                    Data += $"DateTime : {dt1}\n\n";
+                    Data += $"DateTime : {DateTime.Now}\n\n";
                     Data += $"6SEC PM1 : {MData.DUST_6SEC.PM1}\n";
                     Data += $"6SEC PM2d5 : {MData.DUST_6SEC.PM2d5}\n";
                     Data += $"6SEC PM10 : {MData.DUST_6SEC.PM10}\n\n";
@@ -714,12 +712,12 @@ namespace ZALBETEC
                         // Stop early rather than write outside LOG.data, or read a record (4-byte
                         // time plus 2-byte PM2.5) that the payload does not fully hold.
                         if (MData.LOG.R_No < 0 || MData.LOG.R_No >= MData.LOG.data.Length ||
-                            i + 6 > cRS232.data.Length)
+                            i + MData.DATA_SIZE_BYTE > cRS232.data.Length)
                             break;
 
                         for (int loopcnt1 = 0; loopcnt1 < 4; loopcnt1++)
                             DT[loopcnt1] = cRS232.data[i++];
-                        tmprtc = (BitConverter.ToUInt32(DT, 0));
+                        tmprtc = BitConverter.ToUInt32(DT, 0);
 
                         // Each log timestamp is packed into 32 bits: year (offset from 2000) in 6
                         // bits at 26, month in 4 bits at 22, day in 5 bits at 17, hour in 5 bits
@@ -767,13 +765,13 @@ namespace ZALBETEC
                         MData.LOG.IsReceivedFlag = true;
 
                         labLogProc.Visible = false;
-                        labResult.Text += $"\n\nLog Download done!";
+                        labResult.Text += "\n\nLog Download done!";
                     }
                     break;
                 case CMD.cmd_SN_QUERY:
                     MData.CONF_R.SN = "";
                     for (int loopcnt = 0; loopcnt < 12; loopcnt++)
-                        MData.CONF_R.SN += (Convert.ToChar(cRS232.data[i++])).ToString(); ;
+                        MData.CONF_R.SN += Convert.ToChar(cRS232.data[i++]).ToString();
                     break;
                 case CMD.cmd_VERSION_QUERY:
                     MData.CONF_R.VERSION = "";
@@ -802,7 +800,6 @@ namespace ZALBETEC
         public bool RS232_Send_Command_Control(byte cmd)
         {
             byte[] data = new byte[128];
-            byte[] TP = new byte[4];
             int i = 0;
 
             switch (cmd)
@@ -838,12 +835,12 @@ namespace ZALBETEC
                     data[i++] = Convert.ToByte(MData.NT_W.sec);
                     break;
                 case CMD.cmd_LogType_SETUP:
-                    data[i++] = Convert.ToByte(MData.CONF_W.LogType);
+                    data[i++] = MData.CONF_W.LogType;
                     break;
                 case CMD.cmd_HEATER_SETUP:
-                    data[i++] = Convert.ToByte(MData.CONF_W.HEATER_EN);
-                    data[i++] = Convert.ToByte(MData.CONF_W.TEMP_HIGH_SET);
-                    data[i++] = Convert.ToByte(MData.CONF_W.TEMP_LOW_SET);
+                    data[i++] = MData.CONF_W.HEATER_EN;
+                    data[i++] = MData.CONF_W.TEMP_HIGH_SET;
+                    data[i++] = MData.CONF_W.TEMP_LOW_SET;
                     break;
                 case CMD.cmd_SN_SETUP:
                     // Exactly 12 characters are sent after the 0xF0 marker, so CONF_W.SN must be

@@ -200,26 +200,26 @@ namespace nRS232
                         // Anything before 0x02 is skipped; each skipped byte just overwrites slot
                         // 0.
                         if (CH == 0x02) CMD_RX_STATE = CMD_CMD;
-                        CMD_RxBuf[CMD_STX] = (byte)CH;
+                        CMD_RxBuf[CMD_STX] = CH;
                         // The checksum restarts here and never includes the STX byte.
                         CMD_Checksum = 0;
                         break;
                     case CMD_CMD:
                         CMD_RX_STATE++;
-                        CMD_RxBuf[CMD_CMD] = (byte)CH;
+                        CMD_RxBuf[CMD_CMD] = CH;
                         CMD_Checksum = CMD_Checksum + CH;
                         CMD_Checksum %= 256;
                         break;
                     case CMD_SIZE1:
                         CMD_RX_STATE++;
-                        CMD_RxBuf[CMD_SIZE1] = (byte)CH;
+                        CMD_RxBuf[CMD_SIZE1] = CH;
                         CMD_DataSize = CH;
                         CMD_Checksum = CMD_Checksum + CH;
                         CMD_Checksum %= 256;
                         break;
                     case CMD_SIZE2:
                         CMD_RX_STATE++;
-                        CMD_RxBuf[CMD_SIZE2] = (byte)CH;
+                        CMD_RxBuf[CMD_SIZE2] = CH;
                         // Size is little-endian: low 0x10, high 0x01 gives 16 + 256 = 272 data
                         // bytes.
                         CMD_DataSize = CMD_DataSize + CH * 256;
@@ -238,7 +238,7 @@ namespace nRS232
                         if (CMD_DataSize == 0) CMD_RX_STATE = CMD_CS;
                         break;
                     case CMD_DATA:
-                        CMD_RxBuf[CMD_DATA + CMD_RxDataCount] = (byte)CH;
+                        CMD_RxBuf[CMD_DATA + CMD_RxDataCount] = CH;
                         CMD_RxDataCount++;
                         CMD_Checksum = CMD_Checksum + CH;
                         CMD_Checksum %= 256;
@@ -252,7 +252,7 @@ namespace nRS232
                         {
                             // The frame is now complete in CMD_RxBuf with its checksum at index 4
                             // + size; the next call reuses the same buffer.
-                            CMD_RxBuf[CMD_DATA + CMD_DataSize] = (byte)CH;
+                            CMD_RxBuf[CMD_DATA + CMD_DataSize] = CH;
                             return true;
                         }
                         else
