@@ -17,10 +17,8 @@ namespace nFile
         /// </summary>
         public static string Log_Make_FileName(DateTime dt)
         {
-            string FileName;
-            FileName = string.Format("DSM101_{0:D4}{1:D2}{2:D2}_{3:D2}{4:D2}{5:D2}.dat",
+            return string.Format("DSM101_{0:D4}{1:D2}{2:D2}_{3:D2}{4:D2}{5:D2}.dat",
                 dt.Year, dt.Month,dt.Day,dt.Hour,dt.Minute,dt.Second);
-            return FileName;
 
         }
 
@@ -29,10 +27,10 @@ namespace nFile
             string str;
 
             // Each column name, the last included, is followed by a tab, matching the data rows.
-            str = string.Format("No\t");
+            str = "No\t";
             
-            str += string.Format("DateTime\t");
-            str += string.Format("PM2d5(CAL)\t");
+            str += "DateTime\t";
+            str += "PM2d5(CAL)\t";
 
             return str;
 
@@ -43,8 +41,7 @@ namespace nFile
         /// </summary>
         public static void Log_File_Write_All(string inFile)
         {
-            StreamWriter sWriter = null;
-            sWriter = new StreamWriter(inFile);
+            StreamWriter sWriter = new StreamWriter(inFile);
 
             sWriter.WriteLine("DUST TYPE A DEVICE_V1.0");
             
@@ -77,8 +74,7 @@ namespace nFile
         /// </summary>
         public static void Log_File_DSM101_PM2d5_Write(string inFile)
         {
-            StreamWriter sWriter = null;
-            sWriter = new StreamWriter(inFile);
+            StreamWriter sWriter = new StreamWriter(inFile);
 
             sWriter.WriteLine("DSM101 PM2.5 V1.0");
             
@@ -121,8 +117,7 @@ namespace nFile
 
             int R_No = 0;
             int idx = 0;
-            DateTime dt = DateTime.Now;
-         
+
             while (sReader.EndOfStream == false)
             {
                 str = sReader.ReadLine();
@@ -132,8 +127,7 @@ namespace nFile
 
                 
 
-                string rStr;
-                rStr = cUtil.String_Convert_to_mString(idx++, '\t', str);
+                string rStr = cUtil.String_Convert_to_mString(idx++, '\t', str);
                 MData.LOG.data[R_No].DT = cUtil.String_Convert_to_mDateTime(rStr);
                 MData.LOG.data[R_No].PM2d5 = cUtil.String_Convert_to_mUInt16(idx++, '\t', str);
 
@@ -180,7 +174,7 @@ namespace nFile
             BinaryReader br = new BinaryReader(File.Open(inFile, FileMode.Open));
             int length = (int)br.BaseStream.Length;
             byte[] buf = new byte[length];
-            int buf_size = br.Read(buf, 0, length);
+            br.Read(buf, 0, length);
             br.Close();
 
             return (buf);

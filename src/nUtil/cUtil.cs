@@ -17,11 +17,9 @@ namespace nUtil
         /// </summary>
         public static float Round_Down(int PN, float pCi)
         {
-            Int32 cpCi = 0;
+            Int32 cpCi = (int)(pCi * 100);
 
-            cpCi = (int)(pCi * 100);
-
-            return (float)(cpCi / 100f);
+            return cpCi / 100f;
         }
 
         /// <summary>
@@ -297,13 +295,9 @@ namespace nUtil
 
             string[] strs1 = char_split('.', inDate);
            
-            string tempstr="";
-            int res = 0;
-
-            res = Convert.ToInt32(strs1[0]);
-            tempstr = Convert.ToString(res % 100);
+            int res = Convert.ToInt32(strs1[0]);
             // Only the last two digits of the year are kept; 2024 becomes 24.
-            rByte[0] = Convert.ToByte(tempstr);
+            rByte[0] = Convert.ToByte(res % 100);
 
             rByte[1] = Convert.ToByte(strs1[1]);
             rByte[2] = Convert.ToByte(strs1[2]);
@@ -348,7 +342,6 @@ namespace nUtil
         {
             string rStr = "";
             int inSec = (int)System.Math.Floor(inVal);
-            float inSecF = inVal - inSec;
 
             int ss = inSec % 60;
             int mm = (inSec / 60) % 60;
@@ -641,7 +634,7 @@ namespace nUtil
             UInt16 retVal=0;
 
             retVal = (UInt16)(inH_byte*256 + inL_byte);
-            return retVal; ;
+            return retVal;
         }
 
         public static int Dual_Byte_To_Int(byte inH_byte, byte inL_byte)
@@ -649,7 +642,7 @@ namespace nUtil
             int retVal = 0;
 
             retVal = inH_byte * 256 + inL_byte;
-            return retVal; ;
+            return retVal;
         }
 
         public static float Dual_Byte_To_float(byte inH_byte,byte inL_byte)
@@ -657,14 +650,14 @@ namespace nUtil
             float retVal = 0;
 
             retVal = inH_byte * 256 + inL_byte;
-            return retVal;;
+            return retVal;
         }
         public static string Dual_Byte_To_string(byte inH_byte, byte inL_byte)
         {
             float retVal = 0;
 
             retVal = inH_byte * 256 + inL_byte;
-            return Convert.ToString(retVal); ;
+            return Convert.ToString(retVal);
         }
         /// <summary>
         /// Keys above 7 use seven decimals.
@@ -1165,14 +1158,9 @@ namespace nUtil
             char[] tempChar = inStr.ToCharArray();
             int[] tempInt = new int[4];
 
-            tempInt[0] = 0;
-            tempInt[1] = 0;
-            tempInt[2] = 0;
-            tempInt[3] = 0;
-
             for (int i = 0; i < inStr.Length; i++)
             {
-                tempInt[inStr.Length - 1 - i] = Convert.ToInt16(Char2Byte(tempChar[i]));
+                tempInt[inStr.Length - 1 - i] = Char2Byte(tempChar[i]);
             }
             return Convert.ToUInt16(tempInt[3] * 256 * 16 + tempInt[2] * 256 + tempInt[1] * 16 + tempInt[0]);
         }
@@ -1287,8 +1275,7 @@ namespace nUtil
         /// </summary>
         static public string[] char_split(char inchar,string line)
         {
-            char[] table1 = { ' ' };
-            table1[0] = inchar;
+            char[] table1 = { inchar };
             return line.Split(table1);
         }
 
@@ -1300,9 +1287,7 @@ namespace nUtil
         {
             
           
-          char[] table1 = { ' ', ' ' };
-          table1[0] = inchar1;
-          table1[1] = inchar2;
+          char[] table1 = { inchar1, inchar2 };
           string[] strs = line.Split(table1);
           int count = 0;
           for (int i = 0; i < strs.Length; i++)
