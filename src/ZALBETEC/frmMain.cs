@@ -78,9 +78,9 @@ namespace ZALBETEC
                     RS232_RECEIVE_MESSAGE();
                     if (chkComLog.Checked)
                     {
-                        // When byte 1 of the sent frame is 1, the received line is listed before
-                        // the sent one. Otherwise the request is listed first.
-                        if (cRS232.SendData.data[1] == 1)
+                        // When the sent frame's command (byte 1) is cmd_Received_OK, the received
+                        // line is listed before the sent one. Otherwise the request is listed first.
+                        if (cRS232.SendData.data[1] == CMD.cmd_Received_OK)
                         {
                             listComLog.Items.Add(cRS232.RecData.str);
                             listComLog.Items.Add(cRS232.SendData.str);
