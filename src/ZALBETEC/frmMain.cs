@@ -297,7 +297,7 @@ namespace ZALBETEC
             {
                 // dNo comes from the cmd_LOG_INFOR_QUERY response, which has already been handled by
                 // the time the wait returns.
-                labResult.Text += $"\nLog Data No : {MData.LOG.dNo}\n\n";
+                labResult.Text += $"\nLog Data No : {(int)MData.LOG.dNo}\n\n";
 
                 // With no records stored, no transfer is started and the progress label stays
                 // hidden.
