@@ -107,10 +107,7 @@ namespace nFile
             using StreamReader sReader = new StreamReader(inFile);
 
             if (sReader.ReadLine() != "DSM101 PM2.5 V1.0")
-            {
-                sReader.Close();
                 return false;
-            }
 
             // The header line is read and skipped.
             string str = sReader.ReadLine();
@@ -136,7 +133,6 @@ namespace nFile
             MData.LOG.dNo = (uint)R_No;
             // Set without checking the order of the rows read.
             MData.LOG.IsSorted = true;
-            sReader.Close();
             
 
             return true;
